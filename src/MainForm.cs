@@ -121,8 +121,9 @@ namespace Trapper
 
         private void ShowWeather()
         {
-            string[] weather = weatherInfo.GetWeather(cities[CityName]);
-            string[] weathers = weatherInfo.GetWeathers(cities[CityName]);
+            string number = cities[CityName];
+            string[] weather = weatherInfo.GetWeather(number);
+            string[] weathers = weatherInfo.GetWeathers(number);
             if (weather == null || weathers == null)
             {
                 txtWeather.Text = "无法获取" + CityName + "的天气信息";
@@ -142,23 +143,21 @@ namespace Trapper
 
             string[] captions = { "气温", "风向", "湿度", "气压", "空气质量" };
             string[] dayCaptions = { "天气", "气温", "风力", "紫外线强度" };
+            string[] days = { "今天", "明天" };
             List<string> lines = new List<string>();
             lines.Add(CityName + "实时天气");
             for (int i = 0; i < 5; i++)
             {
                 lines.Add(captions[i] + "：" + weather[i]);
             }
-            lines.Add("");
-            lines.Add("今天");
-            for (int i = 0; i < 4; i++)
+            for (int day = 0; day < 2; day++)
             {
-                lines.Add(dayCaptions[i] + "：" + weathers[5 + i]);
-            }
-            lines.Add("");
-            lines.Add("明天");
-            for (int i = 0; i < 4; i++)
-            {
-                lines.Add(dayCaptions[i] + "：" + weathers[9 + i]);
+                lines.Add("");
+                lines.Add(days[day]);
+                for (int i = 0; i < 4; i++)
+                {
+                    lines.Add(dayCaptions[i] + "：" + weathers[5 + day * 4 + i]);
+                }
             }
             txtWeather.Lines = lines.ToArray();
         }
