@@ -18,6 +18,7 @@ namespace Trapper
             // Any failure, whether network, a missing marker (IndexOf gives -1) or a negative
             // Substring length, ends in the catch and returns null, so callers must check for
             // null.
+            Stream stream = null;
             try
             {
                 String[] weatherArray = new String[5];
@@ -29,7 +30,6 @@ namespace Trapper
                 // Every "X" in the template is replaced, and the template holds only one, so the
                 // number lands in the file name, e.g. "ssX.htm" becomes "ss" + number + ".htm".
                 uri = uri.Replace("X", tempNumber);
-                Stream stream = null;
                 stream = (new WebClient()).OpenRead(uri);
 
 
@@ -72,15 +72,17 @@ namespace Trapper
                 string airQuality = str_gb.Substring(indexTemp + 88, indexEnd - indexTemp - 121);
                 weatherArray[4] = airQuality;
 
-                // The stream is closed only on success. If an exception is thrown, it is left
-                // open.
-                stream.Close();
                 return weatherArray;
 
 
             }
             catch (Exception)
             { return null; }           
+            finally
+            {
+                // Closed on failure as well, so the connection is given back.
+                if (stream != null) stream.Close();
+            }
         
         }
         /// <summary>
@@ -91,6 +93,7 @@ namespace Trapper
         public string[] GetWeathers(string number)
         {
 
+            Stream stream = null;
             try
             {
                 String[] weatherArray = new String[15];
@@ -99,7 +102,6 @@ namespace Trapper
                 uri = "http://weather.news.qq.com/inc/dcX.htm";
 
                uri = uri.Replace("X", tempNumber);
-                Stream stream = null;
                 stream = (new WebClient()).OpenRead(uri);
 
 
@@ -209,7 +211,6 @@ namespace Trapper
 
 
 
-                stream.Close();
 
 
 
@@ -218,6 +219,10 @@ namespace Trapper
             }
             catch (Exception)
             { return null; }
+            finally
+            {
+                if (stream != null) stream.Close();
+            }
 
         }
     }
