@@ -23,13 +23,11 @@ namespace Trapper
             {
                 String[] weatherArray = new String[5];
 
-                string uri = null;
-                string tempNumber = number;
-                uri = "http://weather.news.qq.com/inc/ssX.htm";
+                string uri = "http://weather.news.qq.com/inc/ssX.htm";
 
                 // Every "X" in the template is replaced, and the template holds only one, so the
                 // number lands in the file name, e.g. "ssX.htm" becomes "ss" + number + ".htm".
-                uri = uri.Replace("X", tempNumber);
+                uri = uri.Replace("X", number);
                 stream = (new WebClient()).OpenRead(uri);
 
 
@@ -97,11 +95,9 @@ namespace Trapper
             try
             {
                 String[] weatherArray = new String[15];
-                string uri = null;
-                string tempNumber = number;
-                uri = "http://weather.news.qq.com/inc/dcX.htm";
+                string uri = "http://weather.news.qq.com/inc/dcX.htm";
 
-               uri = uri.Replace("X", tempNumber);
+                uri = uri.Replace("X", number);
                 stream = (new WebClient()).OpenRead(uri);
 
 
