@@ -146,17 +146,17 @@ namespace Trapper
             string[] days = { "今天", "明天" };
             List<string> lines = new List<string>();
             lines.Add(CityName + "实时天气");
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < captions.Length; i++)
             {
                 lines.Add(captions[i] + "：" + weather[i]);
             }
-            for (int day = 0; day < 2; day++)
+            for (int day = 0; day < days.Length; day++)
             {
                 lines.Add("");
                 lines.Add(days[day]);
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < dayCaptions.Length; i++)
                 {
-                    lines.Add(dayCaptions[i] + "：" + weathers[5 + day * 4 + i]);
+                    lines.Add(dayCaptions[i] + "：" + weathers[captions.Length + day * dayCaptions.Length + i]);
                 }
             }
             txtWeather.Lines = lines.ToArray();
